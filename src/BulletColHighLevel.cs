@@ -16,7 +16,7 @@ public class BulletColHighLevel : MonoBehaviour
             
         }else if(col.gameObject.tag == "Enemy2")
         {
-            col.gameObject.GetComponent<Enemy2>().LifeEnemy2(damage); ;//try no collider do enimigo para setar o dano nele
+            col.gameObject.SendMessage("LifeEnemy2", damage);//Enemy2, BulletBoss1 e PowerPlayer recebem o dano
            
         }
         else if (col.gameObject.tag == "Enemy3")

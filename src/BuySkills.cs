@@ -26,9 +26,8 @@ public class BuySkills : MonoBehaviour
         Skill0Free(PlayerPrefs.GetInt("FreeSkill0"));
         Skill1Free(PlayerPrefs.GetInt("FreeSkill1"));
         Skill2Free(PlayerPrefs.GetInt("FreeSkill2"));
-        // FreeSkill3 and FreeSkill4 are drawn through Skill2Free, so they drive button2Skill.
-        Skill2Free(PlayerPrefs.GetInt("FreeSkill3"));
-        Skill2Free(PlayerPrefs.GetInt("FreeSkill4"));
+        Skill3Free(PlayerPrefs.GetInt("FreeSkill3"));
+        Skill4Free(PlayerPrefs.GetInt("FreeSkill4"));
 
 
     }
@@ -135,12 +134,12 @@ public class BuySkills : MonoBehaviour
         switch(comprada)
         {
             case 0:
-                button2Skill[0].SetActive(true);
-                button2Skill[1].SetActive(false);
+                button3Skill[0].SetActive(true);
+                button3Skill[1].SetActive(false);
             break;
             case 1:
-                button2Skill[0].SetActive(false);
-                button2Skill[1].SetActive(true);
+                button3Skill[0].SetActive(false);
+                button3Skill[1].SetActive(true);
             break;
         }
     }
@@ -149,12 +148,12 @@ public class BuySkills : MonoBehaviour
         switch(comprada)
         {
             case 0:
-                button2Skill[0].SetActive(true);
-                button2Skill[1].SetActive(false);
+                button4Skill[0].SetActive(true);
+                button4Skill[1].SetActive(false);
             break;
             case 1:
-                button2Skill[0].SetActive(false);
-                button2Skill[1].SetActive(true);
+                button4Skill[0].SetActive(false);
+                button4Skill[1].SetActive(true);
             break;
         }
     }

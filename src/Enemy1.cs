@@ -75,9 +75,8 @@ public class Enemy1 : MonoBehaviour {
 
         Instantiate(prefabDead, transform.position, transform.rotation);
         dead = true;
-        // This overwrites the pending XP value rather than adding to it, so two kills in the same
-        // frame award only one.
-        PlayerXp.coletaPontosXp = valorXp;
+        // Adds to the pending XP, so two kills in the same frame both count.
+        PlayerXp.coletaPontosXp += valorXp;
         Destroy(gameObject);
     }
 

@@ -86,8 +86,7 @@ public class Enemy2 : MonoBehaviour {
     void Death() {
 
         Instantiate(prefabDead, transform.position, transform.rotation);
-        // Unlike the other enemies, this adds to the pending XP, so several kills in one frame add
-        // up.
+        // Adds to the pending XP, so several kills in one frame add up.
         PlayerXp.coletaPontosXp = PlayerXp.coletaPontosXp + valorXp;
         dead = true;
         Destroy(gameObject);

@@ -122,7 +122,7 @@ public class Enemy3 : MonoBehaviour {
     }
     void Death() {
         Instantiate(prefabDead, transform.position, transform.rotation);
-        PlayerXp.coletaPontosXp = valorXp;
+        PlayerXp.coletaPontosXp += valorXp;
         dead = true;
         Destroy(gameObject);
 

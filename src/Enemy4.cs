@@ -109,7 +109,7 @@ public class Enemy4 : MonoBehaviour {
     void Death() {
         Instantiate(prefabDead, transform.position, transform.rotation);
         dead = true;
-        PlayerXp.coletaPontosXp = valorXp;
+        PlayerXp.coletaPontosXp += valorXp;
         Destroy(gameObject);
     }
     /// <summary>

@@ -89,7 +89,7 @@ public class Enemy5 : MonoBehaviour {
     /// </summary>
     void Death() {
         Instantiate(prefabDead, transform.position, transform.rotation);
-        PlayerXp.coletaPontosXp = valorXp;
+        PlayerXp.coletaPontosXp += valorXp;
         Destroy(gameObject);
     }
     /// <summary>

@@ -101,7 +101,7 @@ public class Enemy6 : MonoBehaviour {
 
     void Death() {
         Instantiate(prefabDead, transform.position, transform.rotation);
-        PlayerXp.coletaPontosXp = valorXp;
+        PlayerXp.coletaPontosXp += valorXp;
         dead = true;
         Destroy(gameObject);
     }

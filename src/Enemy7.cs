@@ -107,13 +107,12 @@ public class Enemy7 : MonoBehaviour
             //alguns inimigos irão dropar itens no chão no instanciamento do prefabsItensDroped
             if (Random.Range(0, 101) <= porcentagemDrop)//random por porcetagem
             {
-                // Every prefab in the array is dropped, not one picked at random; an empty array
-                // skips Death here.
+                // Every prefab in the array is dropped, not one picked at random.
                 foreach(GameObject item in prefabsItensDroped)//se acontecer instancia os item de heal, PowerShoot...
                 {
                     Instantiate(item, transform.position, transform.rotation);//instanciando item escolhido do array no inspector
-                    Death();//deixando pra morrer depois de dropar itens no caso vc pode escolher e ligar
                 }
+                Death();//deixando pra morrer depois de dropar itens no caso vc pode escolher e ligar
 
             }
             else//se não der random ele vai morrer de boa
@@ -163,8 +162,7 @@ public class Enemy7 : MonoBehaviour
     private void Death()//morre e activa animação de morte
     {
         Instantiate(prefabDead, transform.position, transform.rotation);
-        // Assigns rather than adds, so two deaths in one frame leave only the last XP value.
-        PlayerXp.coletaPontosXp= valorXp;
+        PlayerXp.coletaPontosXp+= valorXp;
         dead = true;
         Destroy(this.gameObject);
     }

@@ -73,13 +73,12 @@ public class Enemy8 : MonoBehaviour
             //alguns inimigos irão dropar itens no chão no instanciamento do prefabsItensDroped
             if (Random.Range(0, 101) <= porcentagemDrop)//random por porcetagem
             {
-                // All items spawn at posItensDroped; an empty array means Death is never called
-                // from this branch.
+                // All items spawn at posItensDroped.
                 foreach (GameObject item in prefabsItensDroped)//se acontecer instancia os item de heal, PowerShoot...
                 {
                     Instantiate(item, posItensDroped.position, posItensDroped.rotation);//instanciando item escolhido do array no inspector
-                    Death();//deixando pra morrer depois de dropar itens no caso vc pode escolher e ligar
                 }
+                Death();//deixando pra morrer depois de dropar itens no caso vc pode escolher e ligar
 
             }
             else//se não der random ele vai morrer de boa
@@ -149,8 +148,7 @@ public class Enemy8 : MonoBehaviour
     private void Death()//morre e activa animação de morte
     {
         Instantiate(prefabDead, transform.position, transform.rotation);
-        // Overwrites the shared XP value instead of adding to it.
-        PlayerXp.coletaPontosXp= valorXp;
+        PlayerXp.coletaPontosXp+= valorXp;
         dead = true;
         Destroy(this.gameObject);
     }

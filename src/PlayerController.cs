@@ -47,7 +47,7 @@ public class PlayerController : MonoBehaviour
         playerSlideFlyControlller = 100f;
         barraFlyEnergy.value = playerSlideFlyControlller;
         //SISTEMA DE DESBLOQUEIO DAS HABILIDADES ADD.
-        liberacaoSkillVassoura = 1;
+        liberacaoSkillVassoura = PlayerPrefs.GetInt("PlayerBroomXp");
 
 
 
@@ -64,17 +64,19 @@ public class PlayerController : MonoBehaviour
 
         // Caminhar!....
         var h = Input.GetAxis("Horizontal"); // Controlador de velocidade velocidade em X = Horizontal
+        if (h == 0) h = horizontal; // Botões de toque (Game1.Comandos) quando o eixo está parado.
         // Only X is driven by input; Y keeps the physics velocity so jumps and falls continue.
         rb2.velocity = new Vector2(velocidade * h, rb2.velocity.y);
 
-        // Landing undoes the flight settings: normal gravity, no drag, broom hidden, and walk
-        // speed reset to 3.
+        // Landing undoes the flight settings: normal gravity, no drag, broom hidden, walk speed
+        // reset to 3 and the touch-flight charge emptied.
         if (WhatIsGround)
         {
             rb2.gravityScale = 1f;
             flyBroomObjeto.SetActive(false);
             rb2.drag = 0f;
             velocidade = 3f;
+            chargeFly = 0f;
         }
         
 
@@ -174,7 +176,7 @@ public class PlayerController : MonoBehaviour
 
     /// <summary>
     /// Touch control: jumps on ground, otherwise flies until chargeFly passes 2, about seven pushes
-    /// at 0.3 each; chargeFly is never reset here.
+    /// at 0.3 each; landing empties chargeFly again.
     /// </summary>
     public void FlyAndroid()
     {

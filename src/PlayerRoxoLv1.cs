@@ -35,17 +35,7 @@ public class PlayerRoxoLv1 : MonoBehaviour
 		{ 
             MagicLevel1();
         }
-	}
-
-    /// <summary>
-    /// Only called on key down, so the hold and release checks below see just that one frame.
-    /// </summary>
-    public void MagicLevel1()//shoot
-    {
-        Instantiate(prefabEfeitoDisparo, posEfeito.position, transform.rotation);
-        Disparos(0, 0);//bullet, transform da arma que ela atira
-        relogio = 0;
-		// Adds 0.02 per call with a cap near 2.5; over 2 needs more than 100 calls.
+		// Adds 0.02 per frame held with a cap near 2.5; over 2 needs more than 100 frames.
 		if (Input.GetKey("k") && charge<2.5f){
 			charge+= 0.02f;
 		}
@@ -65,6 +55,16 @@ public class PlayerRoxoLv1 : MonoBehaviour
 			}
 			charge = 0;
         }	
+	}
+
+    /// <summary>
+    /// The normal shot, on key down; Update charges the stronger one.
+    /// </summary>
+    public void MagicLevel1()//shoot
+    {
+        Instantiate(prefabEfeitoDisparo, posEfeito.position, transform.rotation);
+        Disparos(0, 0);//bullet, transform da arma que ela atira
+        relogio = 0;
     }
 
 	

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 public class PlayerTests
@@ -18,5 +19,282 @@ public class PlayerTests
         Assert.False(pc.facingRight);
         Assert.True(pc.WhatIsGround);
         Assert.False(pc.flyBroomObjeto.activeSelf);
+    }
+
+    [Fact]
+    public void DpadTouchOnTheRightButtonMovesThePlayerUntilReleased()
+    {
+        World.Reset();
+        World.Ground(0, -1);
+        var pc = World.Player();
+        var cam = World.Obj("Camera", 0, 0);
+        cam.transform.localPosition = new Vector3(0, 0, -10);
+        cam.AddComponent<Camera>();
+        cam.AddComponent<Dpad>();
+        var button = World.Obj("Direito", 2, -3);
+        button.AddComponent<BoxCollider>();
+        var comandos = button.AddComponent<Game1.Comandos>();
+        comandos.nomeBotao = "direito";
+        comandos.colorPress = World.Obj("Press");
+        Engine.Run(0.1f);
+        // Orthographic size 5 on 720 pixels: 72 pixels a unit from the centre (640, 360).
+        var at = new Vector2(640 + 2 * 72, 360 - 3 * 72);
+
+        Input.SetTouches(new Touch { position = at, phase = TouchPhase.Began });
+        Engine.Step(1f / 60f);
+        Input.SetTouches();
+        Engine.Run(0.2f);
+        Assert.Equal(3, pc.Vx(), 3);
+        Assert.True(comandos.colorPress.activeSelf);
+
+        Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended });
+        Engine.Run(0.1f);
+        Assert.Equal(0, pc.Vx(), 3);
+        Assert.False(comandos.colorPress.activeSelf);
+    }
+
+    [Fact]
+    public void SpaceOnGroundJumps()
+    {
+        World.Reset();
+        World.Ground(0, -1);
+        var pc = World.Player();
+        Engine.Run(0.1f);
+        World.Tap(KeyCode.Space);
+        Assert.Equal(6, pc.Vy(), 3);
+    }
+
+    [Fact]
+    public void BroomFlightNeedsTheUnlockAndSpendsEnergy()
+    {
+        World.Reset();
+        PlayerPrefs.SetInt("PlayerBroomXp", 1);
+        var pc = World.Player(0, 5);
+        Engine.Run(0.1f);
+        World.Tap(KeyCode.Space);
+
+        Assert.True(pc.flyBroomObjeto.activeSelf);
+        Assert.Equal(4, pc.Vy(), 3);
+        Assert.Equal(6, pc.velocidade);
+        var rb = pc.GetComponent<Rigidbody2D>();
+        Assert.Equal(0.5f, rb.gravityScale);
+        Assert.Equal(5, rb.drag);
+        Assert.Equal(80, pc.barraFlyEnergy.value, 2);
+        Engine.Run(1);
+        Assert.Equal(86, pc.barraFlyEnergy.value, 1);
+
+        World.Reset();
+        PlayerPrefs.SetInt("PlayerBroomXp", 0);
+        pc = World.Player(0, 5);
+        Engine.Run(0.1f);
+        World.Tap(KeyCode.Space);
+        Assert.False(pc.flyBroomObjeto.activeSelf);
+        Assert.Equal(0, pc.Vy(), 3);
+    }
+
+    [Fact]
+    public void NoFlightAtTwentyEnergyOrLessOrInWater()
+    {
+        World.Reset();
+        PlayerPrefs.SetInt("PlayerBroomXp", 1);
+        var pc = World.Player(0, 5);
+        Engine.Run(0.1f);
+        for (int i = 0; i < 5; i++) World.Tap(KeyCode.Space);
+        Assert.Equal(0.4f, pc.barraFlyEnergy.value, 2);
+        World.Tap(KeyCode.Space);
+        Assert.Equal(0.6f, pc.barraFlyEnergy.value, 2);
+
+        World.Reset();
+        PlayerPrefs.SetInt("PlayerBroomXp", 1);
+        pc = World.Player(0, 5);
+        pc.aguaSlow = true;
+        Engine.Run(0.1f);
+        World.Tap(KeyCode.Space);
+        Assert.False(pc.flyBroomObjeto.activeSelf);
+        Assert.Equal(0, pc.Vy(), 3);
+    }
+
+    [Fact]
+    public void TouchFlightJumpsOnGroundPushesSevenTimesInTheAirAndLandingRecharges()
+    {
+        World.Reset();
+        var ground = World.Ground(0, -1);
+        var pc = World.Player();
+        var button = World.Obj("FlyButton").AddComponent<VirtualButton>();
+        button.ObjetoDestino = pc.gameObject;
+        button.comando = "FlyAndroid";
+        button.mudaCor = World.Pair();
+        Engine.Run(0.1f);
+        var rb = pc.GetComponent<Rigidbody2D>();
+
+        button.OnPointerDown(new PointerEventData());
+        Assert.Equal(6, rb.velocity.y, 3);
+        Assert.False(button.mudaCor[0].activeSelf);
+        Assert.True(button.mudaCor[1].activeSelf);
+        button.OnPointerUp(new PointerEventData());
+        Assert.True(button.mudaCor[0].activeSelf);
+
+        int pushes = 0;
+        pc.transform.position = new Vector3(0, 5, 0);
+        for (int i = 0; i < 9; i++)
+        {
+            rb.velocity = new Vector2(0, 0);
+            Engine.Step(1f / 60f);
+            button.OnPointerDown(new PointerEventData());
+            if (rb.velocity.y == 4) pushes++;
+        }
+        Assert.Equal(7, pushes);
+
+        pc.transform.position = new Vector3(0, 0, 0);
+        Engine.Step(1f / 60f);
+        pc.transform.position = new Vector3(0, 5, 0);
+        Engine.Step(1f / 60f);
+        rb.velocity = new Vector2(0, 0);
+        button.OnPointerDown(new PointerEventData());
+        Assert.Equal(4, rb.velocity.y, 3);
+    }
+
+    /// <summary>A wand child on the player, with its shot prefabs, effect and a sprite of its own.</summary>
+    static T Wand<T>(PlayerController pc, out GameObject[] bullets, out GameObject effect) where T : MonoBehaviour
+    {
+        var wand = World.Obj("Wand", 0.6f, 0, pc.transform);
+        wand.AddComponent<SpriteRenderer>();
+        bullets = new GameObject[5];
+        for (int i = 0; i < 5; i++) bullets[i] = World.Prefab("Bullet" + i);
+        effect = World.Prefab("Effect");
+        return wand.AddComponent<T>();
+    }
+
+    static Rigidbody2D[] Bodies(GameObject[] bullets) => System.Array.ConvertAll(bullets, b => b.GetComponent<Rigidbody2D>());
+
+    [Fact]
+    public void LevelZeroShotFollowsTheFacingAndWaitsForTheReload()
+    {
+        World.Reset();
+        var pc = World.Player();
+        pc.transform.localScale = new Vector3(-1, 1, 1);
+        var shot = Wand<PlayerRoxoLv0>(pc, out var bullets, out var effect);
+        shot.prefabBullet = Bodies(bullets);
+        shot.speedBullet = 8; shot.controleRecarga = 0.5f;
+        shot.posDisparo = new[] { shot.transform }; shot.posEfeito = shot.transform; shot.prefabEfeitoDisparo = effect;
+        Engine.Run(1);
+        pc.facingRight = false;
+
+        World.Tap(KeyCode.K);
+        World.Tap(KeyCode.K);
+        Assert.Equal(1, World.Spawns(bullets[0]));
+        Assert.Equal(1, World.Spawns(effect));
+        var bullet = World.Last(bullets[0]);
+        Assert.Equal(-8, bullet.GetComponent<Rigidbody2D>().velocity.x, 3);
+        Assert.True(bullet.transform.position.x < 0);
+        Engine.Run(0.5f);
+        World.Tap(KeyCode.K);
+        Assert.Equal(2, World.Spawns(bullets[0]));
+    }
+
+    [Fact]
+    public void LevelOneHeldShotTurnsMagentaAndFiresTheChargedShotOnRelease()
+    {
+        World.Reset();
+        var pc = World.Player();
+        var shot = Wand<PlayerRoxoLv1>(pc, out var bullets, out var effect);
+        shot.prefabBullet = Bodies(bullets);
+        shot.speedBullet = 8;
+        shot.posDisparo = new[] { shot.transform }; shot.posEfeito = shot.transform; shot.prefabEfeitoDisparo = effect;
+        Engine.Run(0.1f);
+
+        World.Tap(KeyCode.K);
+        Assert.Equal(0, World.Spawns(bullets[1]));
+        Input.SetKey(KeyCode.K, true);
+        Engine.Run(2.5f);
+        Assert.Equal(Color.magenta, shot.colorPower.color);
+        Input.SetKey(KeyCode.K, false);
+        Engine.Run(0.1f);
+        Assert.Equal(2, World.Spawns(bullets[0]));
+        Assert.Equal(1, World.Spawns(bullets[1]));
+        Assert.Equal(8, World.Last(bullets[1]).GetComponent<Rigidbody2D>().velocity.x, 3);
+        Assert.Equal(Color.gray, shot.colorPower.color);
+    }
+
+    [Fact]
+    public void DisparoPlayerChargesWhileHeldAndFiresTheChargedShotOnlyPastTwo()
+    {
+        World.Reset();
+        var pc = World.Player();
+        var shot = Wand<DisparoPlayer>(pc, out var bullets, out var effect);
+        shot.prefabBullet = Bodies(bullets);
+        shot.speedBullet = 8;
+        shot.posDisparo = new[] { shot.transform }; shot.posEfeito = shot.transform; shot.prefabEfeitoDisparo = effect;
+        Engine.Run(0.1f);
+
+        Input.SetKey(KeyCode.K, true);
+        Engine.Run(1.5f);
+        Assert.Equal(Color.grey, shot.colorPower.color);
+        Input.SetKey(KeyCode.K, false);
+        Engine.Run(0.1f);
+        Assert.Equal(1, World.Spawns(bullets[0]));
+        Assert.Equal(0, World.Spawns(bullets[1]));
+
+        Input.SetKey(KeyCode.K, true);
+        Engine.Run(2.5f);
+        Assert.Equal(Color.magenta, shot.colorPower.color);
+        Input.SetKey(KeyCode.K, false);
+        Engine.Run(0.1f);
+        Assert.Equal(1, World.Spawns(bullets[1]));
+    }
+
+    [Fact]
+    public void MagiaLevelPowerPicksBulletAndCostAndNeedsTenEnergy()
+    {
+        World.Reset();
+        var pc = World.Player();
+        var shot = Wand<MagiaLevel>(pc, out var bullets, out var effect);
+        shot.prefabBullet = Bodies(bullets);
+        shot.speedBullet = 8;
+        shot.controlePowerSlide = World.Bar(100);
+        shot.posDisparo = new[] { shot.transform }; shot.posEfeito = shot.transform; shot.prefabEfeitoDisparo = effect;
+        Engine.Run(0.1f);
+
+        float[] costs = { 20, 15, 10, 20, 15 };
+        for (int level = 0; level < 5; level++)
+        {
+            MagiaLevel.powerUpControl = level;
+            MagiaLevel.controlePlayerRoxoSlidePower = 50;
+            World.Tap(KeyCode.K);
+            Assert.Equal(1, World.Spawns(bullets[level]));
+            Assert.Equal(50 - costs[level] + 0.1f, MagiaLevel.controlePlayerRoxoSlidePower, 3);
+        }
+
+        MagiaLevel.controlePlayerRoxoSlidePower = 9.5f;
+        World.Tap(KeyCode.K);
+        Assert.Equal(1, World.Spawns(bullets[4]));
+        Assert.Equal(9.7f, MagiaLevel.controlePlayerRoxoSlidePower, 3);
+    }
+
+    [Fact]
+    public void BulletsDamageByTagAndOnlyTheLowLevelOneGoes()
+    {
+        World.Reset();
+        var sound = World.Prefab("HitSound");
+        var enemy = World.Obj("Enemy1", 0, 0, tag: "Enemy1").Box().AddComponent<Enemy1>();
+        enemy.HP = 3; enemy.audioSendoAtacado = sound;
+        var chaser = World.Obj("BulletBoss1", 5, 0, tag: "Enemy2").Box().AddComponent<BulletBoss1>();
+        chaser.HP = 5;
+        var power = World.Obj("PowerPlayer", 10, 0, tag: "Enemy2").Box().AddComponent<PowerPlayer>();
+        power.HP = 5;
+        var low = World.Obj("Low", 0, 0).Box(0.3f, 0.3f, true);
+        low.Body();
+        low.AddComponent<BulletCol>().damage = 1;
+        var high = World.Obj("High", 4, 0).Box(0.3f, 0.3f, true);
+        high.Body().velocity = new Vector2(25, 0);
+        high.AddComponent<BulletColHighLevel>().damage = 2;
+        Engine.Run(0.3f);
+
+        Assert.Equal(2, enemy.HP);
+        Assert.Equal(1, World.Spawns(sound));
+        Assert.True(low == null);
+        Assert.Equal(3, chaser.HP);
+        Assert.Equal(3, power.HP);
+        Assert.True(high != null);
     }
 }

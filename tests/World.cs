@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -7,11 +9,24 @@ using Xunit;
 /// <summary>Builds the few objects a test needs, as a scene would hold them.</summary>
 static class World
 {
+    /// <summary>A new scene, no saved values, and the scripts' statics as a fresh start leaves them.</summary>
     public static void Reset()
     {
         Engine.Reset();
         PlayerPrefs.DeleteAll();
+        Spawned.all.Clear();
+        PlayerXp.coletaPontosXp = 0;
+        ArgolasBanco.argolaColetada = 0;
+        MagiaLevel.powerUpControl = 0;
+        KeyBoss1.keyBoss = 0;
+        LifePlayer.chaveImunidadePlayer = false;
+        NuvemRaioBoss2.ativaRaio = false;
+        SpawnNuvem.nuvemAtivo1 = false;
+        DeadPlayer.controleDead = false;
     }
+
+    /// <summary>Counts the live copies of a prefab made by World.Prefab.</summary>
+    public static int Spawns(GameObject prefab) => Spawned.all.Count(s => s != null && s.name == prefab.name + "(Clone)");
 
     public static GameObject Obj(string name, float x = 0, float y = 0, Transform parent = null, string tag = "Untagged", string layer = "Default")
     {
@@ -32,13 +47,18 @@ static class World
 
     public static Rigidbody2D Body(this GameObject go) => go.AddComponent<Rigidbody2D>();
 
-    /// <summary>An object kept out of the scene, with a trigger box and a body.</summary>
+    /// <summary>An object kept out of the scene, with a trigger box and a body; its copies are counted.</summary>
     public static GameObject Prefab(string name, string tag = "Untagged")
     {
-        var go = Obj(name, tag: tag).Box(0.5f, 0.5f, true);
+        var go = Engine.Prefab(Obj(name, tag: tag).Box(0.5f, 0.5f, true));
         go.Body();
-        return Engine.Prefab(go);
+        go.AddComponent<Spawned>();
+        return go;
     }
+
+    public static GameObject Last(GameObject prefab) => Spawned.all.Last(s => s != null && s.name == prefab.name + "(Clone)").gameObject;
+
+    public static GameObject[] Pair() => new[] { Obj("A"), Obj("B") };
 
     public static Slider Bar(float max)
     {
@@ -77,4 +97,11 @@ static class World
         Input.SetKey(key, false);
         Engine.Step(1f / 60f);
     }
+}
+
+/// <summary>Marks the copies of a prefab as they wake.</summary>
+class Spawned : MonoBehaviour
+{
+    public static readonly List<Spawned> all = new List<Spawned>();
+    void Awake() => all.Add(this);
 }
