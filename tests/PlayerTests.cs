@@ -297,4 +297,159 @@ public class PlayerTests
         Assert.Equal(3, power.HP);
         Assert.True(high != null);
     }
+
+    [Fact]
+    public void WaterSlowsWalkingAndBlocksFlightUntilThePlayerLeaves()
+    {
+        World.Reset();
+        PlayerPrefs.SetInt("PlayerBroomXp", 1);
+        var pc = World.Player(0, 5);
+        World.Obj("Water", 3, 5).Box(2, 2, true).AddComponent<AguaSlow>();
+        Input.SetAxis("Horizontal", 1);
+        Engine.Run(0.2f);
+        Assert.Equal(3, pc.Vx(), 3);
+
+        Engine.Run(0.4f);
+        Assert.True(pc.aguaSlow);
+        Assert.Equal(1, pc.Vx(), 3);
+        World.Tap(KeyCode.Space);
+        Assert.False(pc.flyBroomObjeto.activeSelf);
+
+        Engine.Run(3);
+        Assert.False(pc.aguaSlow);
+        Assert.Equal(3, pc.Vx(), 3);
+    }
+
+    /// <summary>A player with LifePlayer, five icons and a sound source, at a checkpoint.</summary>
+    static LifePlayer Life(int saved, out SpawnCheckin spawn)
+    {
+        PlayerPrefs.SetInt("LifePlayer", saved);
+        spawn = World.Obj("Spawn").AddComponent<SpawnCheckin>();
+        spawn.currentCheckPoint = World.Obj("Checkpoint", -5, 0);
+        var pc = World.Player();
+        pc.gameObject.AddComponent<AudioSource>();
+        var life = pc.gameObject.AddComponent<LifePlayer>();
+        life.LifeIcon = new GameObject[5];
+        for (int i = 0; i < 5; i++) life.LifeIcon[i] = World.Obj("Icon" + i);
+        life.efeitoDead = World.Prefab("DeadEffect");
+        return life;
+    }
+
+    [Fact]
+    public void HazardsTakeALifePushAwayAndGiveImmunityAndZeroGoesBackToTheCheckpoint()
+    {
+        World.Reset();
+        var life = Life(5, out _);
+        var effect = World.Prefab("Effect");
+        Engine.Run(0.1f);
+
+        var hazards = new MonoBehaviour[]
+        {
+            World.Obj("Hazard", 0.8f, 0).Box(0.5f, 0.5f, true).AddComponent<ColisorContraPlayer>(),
+            World.Obj("Hazard", 0.8f, 0).Box(0.5f, 0.5f, true).AddComponent<ColisorContraPlayerEfeito>(),
+            World.Obj("Hazard", 0.8f, 0).Box(0.5f, 0.5f, true).AddComponent<ColisorAutoDestroiEnemy>(),
+            World.Obj("Hazard", 0.8f, 0).Box(0.5f, 0.5f, true).AddComponent<ColisorNaoAutoDestroi>(),
+        };
+        ((ColisorContraPlayer)hazards[0]).potencia = 100;
+        ((ColisorContraPlayerEfeito)hazards[1]).prefabEfeito = effect;
+        ((ColisorAutoDestroiEnemy)hazards[2]).prefabExplosion = effect;
+        for (int i = 0; i < 4; i++)
+        {
+            hazards[i].gameObject.SetActive(false);
+            hazards[i].transform.position = life.transform.position + new Vector3(0.3f, -0.5f, 0);
+        }
+
+        hazards[0].gameObject.SetActive(true);
+        Engine.Step(0.02f);
+        Engine.Step(0.02f);
+        Assert.Equal(4, life.LifeGetSet);
+        Assert.Equal("Neutro", life.gameObject.tag);
+        Assert.True(life.LifeIcon[3].activeSelf);
+        Assert.False(life.LifeIcon[4].activeSelf);
+        Assert.Equal(1.715f, life.Vy(), 0.01f);
+        Assert.True(hazards[0] == null);
+        life.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+        Engine.Run(0.5f);
+        Assert.Equal("Player", life.gameObject.tag);
+
+        for (int i = 1; i < 4; i++)
+        {
+            hazards[i].transform.position = life.transform.position + new Vector3(0.3f, -0.5f, 0);
+            hazards[i].gameObject.SetActive(true);
+            Engine.Run(0.5f);
+        }
+        Assert.Equal(1, life.LifeGetSet);
+        Assert.Equal(2, World.Spawns(effect));
+        Assert.True(hazards[1] == null && hazards[2] == null && hazards[3] != null);
+        Assert.False(life.LifeIcon[1].activeSelf);
+
+        hazards[3].transform.position = new Vector3(50, 0, 0);
+        Engine.Run(0.1f);
+        hazards[3].transform.position = life.transform.position + new Vector3(0.3f, -0.5f, 0);
+        Engine.Run(0.1f);
+        Assert.Equal(5, life.LifeGetSet);
+        Assert.Equal(-5, life.X(), 3);
+        Assert.True(life.LifeIcon[4].activeSelf);
+        Assert.Equal(1, World.Spawns(life.efeitoDead));
+    }
+
+    [Fact]
+    public void HitsDuringImmunityTakeNoLifeAndLayerTwelveKills()
+    {
+        World.Reset();
+        var life = Life(3, out _);
+        Engine.Run(0.1f);
+        World.Obj("Spike", 0.5f, 0).Box(0.5f, 0.5f, true).AddComponent<ColisorNaoAutoDestroi>();
+        Engine.Run(0.1f);
+        Assert.Equal(2, life.LifeGetSet);
+        var second = World.Obj("Spike", -0.5f, 0).Box(0.5f, 0.5f, true).AddComponent<ColisorNaoAutoDestroi>();
+        Engine.Run(0.1f);
+        Assert.Equal(2, life.LifeGetSet);
+
+        World.Obj("Pit", 0, -0.5f, layer: "Default").Box(2, 1).layer = 12;
+        Engine.Run(0.1f);
+        Assert.Equal(-5, life.X(), 3);
+        Assert.Equal(3, life.LifeGetSet);
+    }
+
+    [Fact]
+    public void CheckinBecomesTheRespawnPointAndSpawnCheckinMovesThePlayerThere()
+    {
+        World.Reset();
+        var spawn = World.Obj("Spawn").AddComponent<SpawnCheckin>();
+        var pc = World.Player();
+        var checkin = World.Obj("Checkin", 3, 0).Box(1, 2, true).AddComponent<Checkin>();
+        checkin.fazSom = true;
+        checkin.prefabCheckin2Som = new[] { World.Prefab("Sound") };
+        checkin.checkin2Some = new[] { World.Obj("Flag") };
+        Input.SetAxis("Horizontal", 1);
+        Engine.Run(1);
+        Input.SetAxis("Horizontal", 0);
+        Engine.Run(0.5f);
+
+        Assert.Same(checkin.gameObject, spawn.currentCheckPoint);
+        Assert.Equal(1, World.Spawns(checkin.prefabCheckin2Som[0]));
+        Assert.False(checkin.checkin2Some[0].activeSelf);
+        spawn.CheckPoint();
+        Assert.Equal(3, pc.X(), 3);
+    }
+
+    [Fact]
+    public void DeadPlayerActsOnlyOnTheFlagItReadsAtStart()
+    {
+        World.Reset();
+        World.Obj("Spawn").AddComponent<SpawnCheckin>();
+        var pc = World.Player();
+        var dead = World.Obj("Dead").AddComponent<DeadPlayer>();
+        dead.player = pc.gameObject;
+        dead.efeitoDead = World.Prefab("DeadEffect");
+        DeadPlayer.controleDead = true;
+        Engine.Run(0.1f);
+        DeadPlayer.controleDead = true;
+        Engine.Run(0.5f);
+
+        Assert.True(pc != null);
+        Assert.True(pc.gameObject.activeSelf);
+        Assert.Equal(0, World.Spawns(dead.efeitoDead));
+    }
 }

@@ -124,4 +124,105 @@ public class ProgressTests
         }
         Assert.Equal(0, PlayerPrefs.GetInt("SkillsLiberacao"));
     }
+
+    [Fact]
+    public void RingsInRangeArePulledToThePlayerAndBankedOnContact()
+    {
+        World.Reset();
+        PlayerPrefs.SetInt("TotalArgola", 4);
+        PlayerPrefs.SetInt("PlayeLeveis", 2);
+        var bank = Bank();
+        World.Player();
+        var effect = World.Prefab("Sparkle");
+        ArgolaColetada Ring(float x)
+        {
+            var ring = World.Obj("Ring", x, 0).Box(0.5f, 0.5f, true).AddComponent<ArgolaColetada>();
+            ring.prefabPosColetado = new[] { effect };
+            ring.playerLayer = 1 << LayerMask.NameToLayer("Player");
+            ring.playerRange = 2; ring.moveSpeed = 2;
+            return ring;
+        }
+        var near = Ring(2);
+        var far = Ring(6);
+        Engine.Run(0.1f);
+        Assert.True(near.X() < 2);
+        Engine.Run(1);
+
+        Assert.True(near == null);
+        Assert.Equal(6, far.X(), 3);
+        Assert.Equal(1, World.Spawns(effect));
+        Assert.Equal(5, PlayerPrefs.GetInt("TotalArgola"));
+        Assert.Equal("5", bank.coletadas.text);
+        Assert.Equal("2", bank.playerLevelText.text);
+        bank.CalcShopping(3);
+        Engine.Run(0.1f);
+        Assert.Equal(2, PlayerPrefs.GetInt("TotalArgola"));
+    }
+
+    [Fact]
+    public void BoxStarsDropsEveryPrefabOnEachHitThenGoes()
+    {
+        World.Reset();
+        var box = World.Obj("Box").Box(1, 1, true).AddComponent<BoxStars>();
+        box.repeatDrop = 2;
+        box.prefabsItensDroped = new[] { World.Prefab("Star"), World.Prefab("Heart") };
+        box.posItensDroped = box.transform;
+        var magic = World.Obj("Magic", 5, 0, tag: "Magia").Box(0.3f, 0.3f, true);
+        magic.Body();
+        var player = World.Obj("Player", 5, 0, tag: "Player").Box(0.3f, 0.3f, true);
+        player.Body();
+        Engine.Run(0.1f);
+
+        magic.transform.position = new Vector3(0, 0, 0);
+        Engine.Run(0.1f);
+        Assert.Equal(1, World.Spawns(box.prefabsItensDroped[0]));
+        Assert.Equal(1, World.Spawns(box.prefabsItensDroped[1]));
+        player.transform.position = new Vector3(0, 0, 0);
+        Engine.Run(0.1f);
+        Assert.Equal(2, World.Spawns(box.prefabsItensDroped[0]));
+        Assert.True(box == null);
+    }
+
+    [Fact]
+    public void ControleLevelSkillLocksTheButtonsAboveTheUnlockedLevel()
+    {
+        World.Reset();
+        PlayerPrefs.SetInt("SkillsLiberacao", 2);
+        var control = World.Obj("Skills").AddComponent<ControleLevelSkill>();
+        control.levelButton = new Button[4];
+        for (int i = 0; i < 4; i++) control.levelButton[i] = World.Obj("Button" + i).AddComponent<Button>();
+        Engine.Run(0.1f);
+        Assert.Equal(new[] { true, true, false, false }, System.Array.ConvertAll(control.levelButton, b => b.interactable));
+    }
+
+    [Fact]
+    public void ControlePanelWorldShowsOnePanelAtATime()
+    {
+        World.Reset();
+        var panels = World.Obj("Panels").AddComponent<ControlePanelWorld>();
+        panels.panelConteudo = new[] { World.Obj("Varinha"), World.Obj("Skill"), World.Obj("Campanha") };
+        Engine.Run(0.1f);
+        bool[] Shown() => System.Array.ConvertAll(panels.panelConteudo, p => p.activeSelf);
+        Assert.Equal(new[] { false, false, false }, Shown());
+        panels.SkillPanel();
+        Assert.Equal(new[] { false, true, false }, Shown());
+        panels.CampanhaPanel();
+        Assert.Equal(new[] { false, false, true }, Shown());
+        panels.VarinhaPanel();
+        Assert.Equal(new[] { true, false, false }, Shown());
+    }
+
+    [Fact]
+    public void MagicOpenShowsItsButtonAndLevelObject()
+    {
+        World.Reset();
+        PlayerPrefs.SetInt("MagicOpen", 1);
+        var buttons = World.Obj("Buttons").AddComponent<ButtonMagicMobile>();
+        buttons.buttonMagicLevels = new[] { World.Obj("M0"), World.Obj("M1"), World.Obj("M2") };
+        var levels = World.Obj("Levels").AddComponent<PlayerMagicLevel>();
+        levels.m_Levels = new[] { World.Obj("L0"), World.Obj("L1"), World.Obj("L2") };
+        Engine.Run(0.1f);
+        Assert.Equal(new[] { false, true, false }, System.Array.ConvertAll(buttons.buttonMagicLevels, b => b.activeSelf));
+        Assert.Equal(new[] { false, true, false }, System.Array.ConvertAll(levels.m_Levels, b => b.activeSelf));
+    }
 }
