@@ -154,7 +154,7 @@ public class PlayerTests
         Assert.Equal(4, rb.velocity.y, 3);
     }
 
-    /// <summary>A wand child on the player, with its shot prefabs, effect and a sprite of its own.</summary>
+    /// <summary>A wand child on the player with the shot T: five bullet prefabs at speed 8, the effect, a sprite of its own.</summary>
     static T Wand<T>(PlayerController pc, out GameObject[] bullets, out GameObject effect) where T : MonoBehaviour
     {
         var wand = World.Obj("Wand", 0.6f, 0, pc.transform);
@@ -162,10 +162,14 @@ public class PlayerTests
         bullets = new GameObject[5];
         for (int i = 0; i < 5; i++) bullets[i] = World.Prefab("Bullet" + i);
         effect = World.Prefab("Effect");
-        return wand.AddComponent<T>();
+        dynamic shot = wand.AddComponent<T>();
+        shot.prefabBullet = System.Array.ConvertAll(bullets, b => b.GetComponent<Rigidbody2D>());
+        shot.speedBullet = 8;
+        shot.posDisparo = new[] { wand.transform };
+        shot.posEfeito = wand.transform;
+        shot.prefabEfeitoDisparo = effect;
+        return (T)shot;
     }
-
-    static Rigidbody2D[] Bodies(GameObject[] bullets) => System.Array.ConvertAll(bullets, b => b.GetComponent<Rigidbody2D>());
 
     [Fact]
     public void LevelZeroShotFollowsTheFacingAndWaitsForTheReload()
@@ -174,9 +178,7 @@ public class PlayerTests
         var pc = World.Player();
         pc.transform.localScale = new Vector3(-1, 1, 1);
         var shot = Wand<PlayerRoxoLv0>(pc, out var bullets, out var effect);
-        shot.prefabBullet = Bodies(bullets);
-        shot.speedBullet = 8; shot.controleRecarga = 0.5f;
-        shot.posDisparo = new[] { shot.transform }; shot.posEfeito = shot.transform; shot.prefabEfeitoDisparo = effect;
+        shot.controleRecarga = 0.5f;
         Engine.Run(1);
         pc.facingRight = false;
 
@@ -198,9 +200,6 @@ public class PlayerTests
         World.Reset();
         var pc = World.Player();
         var shot = Wand<PlayerRoxoLv1>(pc, out var bullets, out var effect);
-        shot.prefabBullet = Bodies(bullets);
-        shot.speedBullet = 8;
-        shot.posDisparo = new[] { shot.transform }; shot.posEfeito = shot.transform; shot.prefabEfeitoDisparo = effect;
         Engine.Run(0.1f);
 
         World.Tap(KeyCode.K);
@@ -222,9 +221,6 @@ public class PlayerTests
         World.Reset();
         var pc = World.Player();
         var shot = Wand<DisparoPlayer>(pc, out var bullets, out var effect);
-        shot.prefabBullet = Bodies(bullets);
-        shot.speedBullet = 8;
-        shot.posDisparo = new[] { shot.transform }; shot.posEfeito = shot.transform; shot.prefabEfeitoDisparo = effect;
         Engine.Run(0.1f);
 
         Input.SetKey(KeyCode.K, true);
@@ -249,10 +245,7 @@ public class PlayerTests
         World.Reset();
         var pc = World.Player();
         var shot = Wand<MagiaLevel>(pc, out var bullets, out var effect);
-        shot.prefabBullet = Bodies(bullets);
-        shot.speedBullet = 8;
         shot.controlePowerSlide = World.Bar(100);
-        shot.posDisparo = new[] { shot.transform }; shot.posEfeito = shot.transform; shot.prefabEfeitoDisparo = effect;
         Engine.Run(0.1f);
 
         float[] costs = { 20, 15, 10, 20, 15 };
