@@ -197,7 +197,7 @@ namespace UnityEngine
         /// <summary>The maximum is excluded; an empty range gives min.</summary>
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
         /// <summary>Both ends included.</summary>
-        public static float Range(float min, float max) { return min + (float)(generator.NextDouble() * (max - min)); }
+        public static float Range(float min, float max) { return min + generator.Next(0, (1 << 24) + 1) / (float)(1 << 24) * (max - min); }
     }
 
     public static class Debug
