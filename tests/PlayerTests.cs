@@ -64,15 +64,22 @@ public class PlayerTests
         Assert.Equal(6, pc.Vy(), 3);
     }
 
+    /// <summary>A new scene with the player in the air, the broom unlocked or not, after one Space press.</summary>
+    static PlayerController SpaceInTheAir(int broom, bool inWater = false)
+    {
+        World.Reset();
+        PlayerPrefs.SetInt("PlayerBroomXp", broom);
+        var pc = World.Player(0, 5);
+        pc.aguaSlow = inWater;
+        Engine.Run(0.1f);
+        World.Tap(KeyCode.Space);
+        return pc;
+    }
+
     [Fact]
     public void BroomFlightNeedsTheUnlockAndSpendsEnergy()
     {
-        World.Reset();
-        PlayerPrefs.SetInt("PlayerBroomXp", 1);
-        var pc = World.Player(0, 5);
-        Engine.Run(0.1f);
-        World.Tap(KeyCode.Space);
-
+        var pc = SpaceInTheAir(1);
         Assert.True(pc.flyBroomObjeto.activeSelf);
         Assert.Equal(4, pc.Vy(), 3);
         Assert.Equal(6, pc.velocidade);
@@ -83,11 +90,7 @@ public class PlayerTests
         Engine.Run(1);
         Assert.Equal(86, pc.barraFlyEnergy.value, 1);
 
-        World.Reset();
-        PlayerPrefs.SetInt("PlayerBroomXp", 0);
-        pc = World.Player(0, 5);
-        Engine.Run(0.1f);
-        World.Tap(KeyCode.Space);
+        pc = SpaceInTheAir(0);
         Assert.False(pc.flyBroomObjeto.activeSelf);
         Assert.Equal(0, pc.Vy(), 3);
     }
@@ -95,21 +98,13 @@ public class PlayerTests
     [Fact]
     public void NoFlightAtTwentyEnergyOrLessOrInWater()
     {
-        World.Reset();
-        PlayerPrefs.SetInt("PlayerBroomXp", 1);
-        var pc = World.Player(0, 5);
-        Engine.Run(0.1f);
-        for (int i = 0; i < 5; i++) World.Tap(KeyCode.Space);
+        var pc = SpaceInTheAir(1);
+        for (int i = 0; i < 4; i++) World.Tap(KeyCode.Space);
         Assert.Equal(0.4f, pc.barraFlyEnergy.value, 2);
         World.Tap(KeyCode.Space);
         Assert.Equal(0.6f, pc.barraFlyEnergy.value, 2);
 
-        World.Reset();
-        PlayerPrefs.SetInt("PlayerBroomXp", 1);
-        pc = World.Player(0, 5);
-        pc.aguaSlow = true;
-        Engine.Run(0.1f);
-        World.Tap(KeyCode.Space);
+        pc = SpaceInTheAir(1, inWater: true);
         Assert.False(pc.flyBroomObjeto.activeSelf);
         Assert.Equal(0, pc.Vy(), 3);
     }
