@@ -18,8 +18,7 @@ public class DeadPlayer : MonoBehaviour
     void Start()
     {
         spawn = FindObjectOfType<SpawnCheckin>();
-        // The static flag is cleared on each scene start, and the local dead copies its value only
-        // here.
+        // The static flag is cleared on each scene start; Update copies it into dead every frame.
         controleDead  = false;
         dead = controleDead;
         relogio = 0;
@@ -30,6 +29,7 @@ public class DeadPlayer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        dead = controleDead;
         Debug.Log(dead);
 
        

@@ -40,9 +40,8 @@ public class Enemy2 : MonoBehaviour {
     void Update() {
 
         playerInRange = Physics2D.OverlapCircle(transform.position, playerRange, playerLayer);
-        // Needs a PlayerController in the scene at Start; the null check further down comes after
-        // this line has already used pc.
-        distancia = Vector2.Distance(transform.position, pc.transform.position);
+        // With no PlayerController (none at Start, or destroyed) the player counts as out of reach.
+        distancia = pc != null ? Vector2.Distance(transform.position, pc.transform.position) : float.MaxValue;
 
         // In contact range the enemy stops and its attack timer runs. Outside that range it does
         // not move unless the player is inside playerRange.

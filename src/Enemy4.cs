@@ -51,7 +51,7 @@ public class Enemy4 : MonoBehaviour {
         posA = transform.Find("posA").transform;
         detectPlayerBehind = transform.Find("DetectPlayerBehind").transform;
         frontCheck = transform.Find("FrontCheck").transform;
-        // FixedUpdate reads player.transform every step, so a PlayerController must exist.
+        // With no PlayerController (none, or destroyed) FixedUpdate counts the player as out of reach.
         player = FindObjectOfType<PlayerController>();
     }
 
@@ -81,7 +81,7 @@ public class Enemy4 : MonoBehaviour {
         playerCheck = Physics2D.OverlapBox(posA.position, medidaColisorFrente, 2, 1 << LayerMask.NameToLayer("Player"));
         detectBehind = Physics2D.Linecast(transform.position, detectPlayerBehind.position, 1 << LayerMask.NameToLayer("Player"));
         front = Physics2D.Linecast(transform.position, frontCheck.position, 1 << LayerMask.NameToLayer("FrontCheck"));
-        distancia = Vector2.Distance(transform.position, player.transform.position);
+        distancia = player != null ? Vector2.Distance(transform.position, player.transform.position) : float.MaxValue;
         
         // Stopping at contact range takes priority over charging and turning.
         if (distancia <= limiteContato) {

@@ -62,11 +62,12 @@ public class Enemy8 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // ScaleEnemy is set in FixedUpdate and read here, so a flip can repeat on several frames
-        // while the line still touches the marker.
+        // ScaleEnemy is set in FixedUpdate and cleared here on the flip, so one touch of the marker
+        // turns the enemy once, however many frames run between physics steps.
         if (ScaleEnemy)//se for true = ele vira a chamar a função flip.
         {
             Flip();
+            ScaleEnemy = false;
         }
         if (HP <= 0 && !dead)//verifica a vida e verifica se não for true == ficara false
         {

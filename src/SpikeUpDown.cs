@@ -7,6 +7,7 @@ public class SpikeUpDown : MonoBehaviour
 {
     public float moveSpeed;
     float TempoFlip;
+    float velocidadeSpike;
     public float delayBreakSpike;
     public float lineUp;
     public float lineDown;
@@ -14,6 +15,7 @@ public class SpikeUpDown : MonoBehaviour
     void Start()
     {
         TempoFlip  = 0;
+        velocidadeSpike = Mathf.Abs(moveSpeed);
     }
 
     void FixedUpdate()
@@ -26,15 +28,14 @@ public class SpikeUpDown : MonoBehaviour
             TempoFlip += Time.deltaTime;       
             if(TempoFlip >= delayBreakSpike && transform.position.y >= lineUp)
             {
-                // From 0 this gives -1, so the downward speed is always 1 no matter the inspector
-                // moveSpeed.
-                moveSpeed--;
+                // Down at the inspector speed, so the first step leaves lineUp behind.
+                moveSpeed = -velocidadeSpike;
                 TempoFlip = 0;
             }
             else if(TempoFlip >= delayBreakSpike && transform.position.y <= lineDown)
             {
-                // Upward speed is always 1 after the first pause.
-                moveSpeed = 1;
+                // Up at the inspector speed.
+                moveSpeed = velocidadeSpike;
                 TempoFlip = 0;
             }        
         }

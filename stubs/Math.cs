@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Vector2, Vector3, Quaternion and Color with the operations src/ uses.
+// Stand-in for the Unity engine: Vector2, Vector3, Quaternion, Color and Mathf with the operations src/ uses.
 using System;
 
 namespace UnityEngine
@@ -106,5 +106,10 @@ namespace UnityEngine
         public static Color magenta { get { return new Color(1, 0, 1); } }
         public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f); } }
         public static Color gray { get { return grey; } }
+    }
+
+    public static class Mathf
+    {
+        public static float Abs(float f) { return Math.Abs(f); }
     }
 }

@@ -79,7 +79,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void Enemy8FiresTheForwardCannonBeforeTheUpwardOne()
+    public void Enemy8FiresTheForwardCannonBeforeTheUpwardOneAndTurnsOnceAtAMarker()
     {
         World.Reset();
         var e = Enemy8(0);
@@ -102,6 +102,14 @@ public class EnemyTests
         Assert.True(e.canhaoCima.activeSelf);
         Assert.True(e.eyesIdle.activeSelf);
         Assert.Equal(0, e.Vx(), 3);
+
+        World.Reset();
+        e = Enemy8(0);
+        Marker(1.5f);
+        for (int i = 0; i < 200; i++) Engine.Step(0.01f);
+        Assert.True(e.transform.localScale.x < 0);
+        Assert.Equal(-1, e.Vx(), 3);
+        Assert.True(e.X() < 0.7f);
     }
 
     [Fact]
@@ -208,6 +216,16 @@ public class EnemyTests
         Engine.Run(1);
         Assert.Equal(stopped, e.X(), 3);
         Assert.Equal(2, World.Spawns(e.atacaSensorColisorLV1));
+
+        World.Reset();
+        e = World.Obj("Enemy2", 3, 0, tag: "Enemy2").AddComponent<Enemy2>();
+        e.HP = 1; e.limiteContato = 1; e.lv1 = true; e.porcentagemDrop = -1;
+        e.atacaSensorColisorLV1 = World.Prefab("Bite"); e.prefabDead = World.Prefab("Dead");
+        Engine.Run(1);
+        Assert.Equal(0, World.Spawns(e.atacaSensorColisorLV1));
+        e.HP = 0;
+        Engine.Run(0.1f);
+        Assert.True(e == null);
     }
 
     static GameObject Walker(string name, float x, params string[] children)
@@ -300,6 +318,11 @@ public class EnemyTests
         Assert.Equal(1, World.Spawns(e.prefabDead));
         Assert.Equal(1, World.Spawns(e.prefabsItensDroped[0]));
         Assert.Equal(9, PlayerXp.coletaPontosXp);
+
+        World.Reset();
+        e = Enemy4(5);
+        Engine.Run(0.1f);
+        Assert.Equal(2, e.Vx(), 3);
     }
 
     [Fact]

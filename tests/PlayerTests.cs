@@ -423,7 +423,7 @@ public class PlayerTests
     }
 
     [Fact]
-    public void DeadPlayerActsOnlyOnTheFlagItReadsAtStart()
+    public void DeadPlayerClearsTheFlagAtStartAndRemovesThePlayerWhenItIsSetLater()
     {
         World.Reset();
         World.Obj("Spawn").AddComponent<SpawnCheckin>();
@@ -433,11 +433,12 @@ public class PlayerTests
         dead.efeitoDead = World.Prefab("DeadEffect");
         DeadPlayer.controleDead = true;
         Engine.Run(0.1f);
-        DeadPlayer.controleDead = true;
-        Engine.Run(0.5f);
-
-        Assert.True(pc != null);
         Assert.True(pc.gameObject.activeSelf);
         Assert.Equal(0, World.Spawns(dead.efeitoDead));
+
+        DeadPlayer.controleDead = true;
+        Engine.Step(1f / 60f);
+        Assert.True(pc == null);
+        Assert.Equal(1, World.Spawns(dead.efeitoDead));
     }
 }

@@ -101,18 +101,20 @@ public class WorldTests
     {
         World.Reset();
         var spike = World.Obj("Spike").AddComponent<SpikeUpDown>();
-        spike.moveSpeed = 2; spike.lineDown = 0; spike.lineUp = 1; spike.delayBreakSpike = 0.5f;
+        spike.moveSpeed = 3; spike.lineDown = 0; spike.lineUp = 1.1f; spike.delayBreakSpike = 0.5f;
         var wheel = World.Obj("Wheel").AddComponent<RotateObjt>();
         wheel.speed = 90;
-        Engine.Run(1);
-        Assert.Equal(1, spike.Y(), 1);
+        Engine.Run(0.6f);
+        Assert.Equal(1.14f, spike.Y(), 2);
+        Engine.Run(0.4f);
         Assert.Equal(1, wheel.transform.up.x, 2);
-        Engine.Run(0.6f);
-        Assert.True(spike.Y() < 0.95f);
-        Engine.Run(0.6f);
+        Assert.Equal(-3, spike.moveSpeed);
+        Assert.True(spike.Y() < 0.9f);
+        Engine.Run(0.5f);
         Assert.Equal(0, spike.Y(), 1);
-        Engine.Run(1);
-        Assert.True(spike.Y() > 0.2f);
+        Engine.Run(0.5f);
+        Assert.Equal(3, spike.moveSpeed);
+        Assert.True(spike.Y() > 0.5f);
     }
 
     [Fact]
