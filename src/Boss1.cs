@@ -49,6 +49,7 @@ public class Boss1 : MonoBehaviour
     void Start()
     {
         relogio = 0;
+        timeDefinido = Random.Range(timeDelayMin, timeDelayMax);
         shootUp = false;
         canhao.SetActive(true);
         efeitoPiscaPiscaCentral.SetActive(false);
@@ -67,9 +68,8 @@ public class Boss1 : MonoBehaviour
         BossLifeSlide.value = lifeBoss;
 
         relogio += Time.deltaTime;
-        // The delay is re-rolled every frame, and the int overload excludes timeDelayMax, so with
-        // min 2 and max 5 a shot fires somewhere between 2 and 4 seconds.
-        timeDefinido = Random.Range(timeDelayMin, timeDelayMax);
+        // The delay is rolled at Start and after each shot, and the int overload excludes
+        // timeDelayMax, so with min 2 and max 5 a shot fires 2, 3 or 4 seconds after the last.
         Debug.Log(relogio);
 
         
@@ -81,6 +81,7 @@ public class Boss1 : MonoBehaviour
             Shoot();
             
             relogio = 0;
+            timeDefinido = Random.Range(timeDelayMin, timeDelayMax);
         }
 
         // In the final phase the upward cannon fires on a fixed one-second cadence instead.

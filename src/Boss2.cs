@@ -124,7 +124,7 @@ public class Boss2 : MonoBehaviour
 
     /// <summary>
     /// Mirrors the sprite and reverses speed, storing it so the post-attack resume keeps this
-    /// direction.
+    /// direction; during the pause (speed 0) the stored speed is reversed instead.
     /// </summary>
     void Flip()
     {
@@ -132,7 +132,7 @@ public class Boss2 : MonoBehaviour
         Vector3 scaleEne = transform.localScale;
         scaleEne.x *= -1;
         moveSpeed *= -1;
-        controleRetornoSpeed = moveSpeed;
+        controleRetornoSpeed = moveSpeed != 0 ? moveSpeed : -controleRetornoSpeed;
         transform.localScale = scaleEne;
         
     }

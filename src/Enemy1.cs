@@ -54,7 +54,7 @@ public class Enemy1 : MonoBehaviour {
         if (HP <= 0 && !dead) {
             // The roll runs from 0 to 100 inclusive, so porcentagemDrop 100 always drops and a
             // negative value never does. A successful roll drops every prefab in the list.
-            if (Random.Range(0, 101) <= porcentagemDrop) {
+            if (Random.Range(0, 100) < porcentagemDrop) {
                 foreach (GameObject prefab in prefabsItensDroped) {
                     Instantiate(prefab, posItensDroped.position, posItensDroped.rotation);
                 }

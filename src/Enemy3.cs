@@ -106,7 +106,7 @@ public class Enemy3 : MonoBehaviour {
         }
 
             if (HP <= 0 && !dead) {
-            if (Random.Range(0, 101) <= porcentagemDrop) {
+            if (Random.Range(0, 100) < porcentagemDrop) {
                 foreach (GameObject prefab in prefabsItensDroped) {
                     Instantiate(prefab, posItensDroped.position, posItensDroped.rotation);
                 }

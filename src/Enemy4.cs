@@ -62,7 +62,7 @@ public class Enemy4 : MonoBehaviour {
         // Death by damage is checked before the fuse, so a kill in the same frame gives XP and
         // loot instead of an explosion.
         if (HP <= 0 && !dead) {
-            if (Random.Range(0, 101) <= porcentagemDrop) {
+            if (Random.Range(0, 100) < porcentagemDrop) {
                 foreach (GameObject prefab in prefabsItensDroped) {
                     Instantiate(prefab, posItensDroped.position, posItensDroped.rotation);
                 }

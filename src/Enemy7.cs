@@ -105,7 +105,7 @@ public class Enemy7 : MonoBehaviour
         if (HP <= 0 && !dead)//verifica a vida e verifica se não for true == ficara false
         {
             //alguns inimigos irão dropar itens no chão no instanciamento do prefabsItensDroped
-            if (Random.Range(0, 101) <= porcentagemDrop)//random por porcetagem
+            if (Random.Range(0, 100) < porcentagemDrop)//random por porcetagem
             {
                 // Every prefab in the array is dropped, not one picked at random.
                 foreach(GameObject item in prefabsItensDroped)//se acontecer instancia os item de heal, PowerShoot...

@@ -72,7 +72,7 @@ public class Enemy8 : MonoBehaviour
         if (HP <= 0 && !dead)//verifica a vida e verifica se não for true == ficara false
         {
             //alguns inimigos irão dropar itens no chão no instanciamento do prefabsItensDroped
-            if (Random.Range(0, 101) <= porcentagemDrop)//random por porcetagem
+            if (Random.Range(0, 100) < porcentagemDrop)//random por porcetagem
             {
                 // All items spawn at posItensDroped.
                 foreach (GameObject item in prefabsItensDroped)//se acontecer instancia os item de heal, PowerShoot...
@@ -102,6 +102,8 @@ public class Enemy8 : MonoBehaviour
         if (playerCheck == true)//se o player estiver na area de comando reto do inimigo
         {
             moveSpeed = 0;//o inimigo para de andar
+            canhaoReto.SetActive(true);
+            canhaoCima.SetActive(false);
             // Time.deltaTime inside FixedUpdate returns the fixed step, so the timer still counts
             // seconds.
             relogioAttack += Time.deltaTime;
@@ -116,8 +118,7 @@ public class Enemy8 : MonoBehaviour
         else if (playerCheck2 == true)//verifica se tem o player na area de comando de cima do inimigo
         {
             moveSpeed = 0;//o inimigo para de andar
-            // Cannon visuals are swapped here but only switched back once neither box sees the
-            // player.
+            // Cannon visuals are swapped here; the forward branch and the idle branch swap them back.
             canhaoReto.SetActive(false);
             canhaoCima.SetActive(true);
             eyesMove.SetActive(false);
