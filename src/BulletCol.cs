@@ -23,7 +23,7 @@ public class BulletCol : MonoBehaviour
 		}
 		else if (col.gameObject.tag == "Enemy3")
 		{
-			col.gameObject.GetComponent<Enemy3>().LifeEnemy3(damage); ;//try no collider do enimigo para setar o dano nele
+			col.gameObject.GetComponent<Enemy3>().LifeEnemy3(damage);//try no collider do enimigo para setar o dano nele
 			Destroy(this.gameObject);//bullet ao tocar no player ou bloqueio
 		}
 		else if (col.gameObject.tag == "Enemy4")

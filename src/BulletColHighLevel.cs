@@ -21,7 +21,7 @@ public class BulletColHighLevel : MonoBehaviour
         }
         else if (col.gameObject.tag == "Enemy3")
         {
-            col.gameObject.GetComponent<Enemy3>().LifeEnemy3(damage); ;//try no collider do enimigo para setar o dano nele
+            col.gameObject.GetComponent<Enemy3>().LifeEnemy3(damage);//try no collider do enimigo para setar o dano nele
         }
         else if (col.gameObject.tag == "Enemy4")
         {

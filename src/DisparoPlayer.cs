@@ -75,12 +75,12 @@ public class DisparoPlayer : MonoBehaviour
 
         if (playerCtrl.facingRight)
         {
-            Rigidbody2D bulletClone = (Rigidbody2D)Instantiate(prefabBullet[power], posDisparo[pos] .position, Quaternion.Euler(new Vector3(0, 0, 0)));
+            Rigidbody2D bulletClone = Instantiate(prefabBullet[power], posDisparo[pos] .position, Quaternion.Euler(new Vector3(0, 0, 0)));
             bulletClone.velocity =  new Vector2(speedBullet, 0);
         }
         else
         {
-            Rigidbody2D bulletClone = (Rigidbody2D)Instantiate(prefabBullet[power], posDisparo[pos].position, Quaternion.Euler(new Vector3(0, 0, 180)));
+            Rigidbody2D bulletClone = Instantiate(prefabBullet[power], posDisparo[pos].position, Quaternion.Euler(new Vector3(0, 0, 180)));
             bulletClone.velocity = new Vector2(-speedBullet, 0);
         }
     }

@@ -84,7 +84,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
-        public static Object FindObjectOfType(Type type)
+        static Object FindObjectOfType(Type type)
         {
             foreach (GameObject go in Engine.LiveObjects())
                 foreach (Component c in go.components)

@@ -13,7 +13,7 @@ namespace Game1
         void Start()
         {
             // Takes the first active PlayerController; if none exists, Tocar and Tirar throw.
-            player = FindObjectOfType(typeof(PlayerController)) as PlayerController;
+            player = FindObjectOfType<PlayerController>();
             colorPress.SetActive(false);
         }
 
