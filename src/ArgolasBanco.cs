@@ -36,9 +36,8 @@ public class ArgolasBanco : MonoBehaviour
 
     }
 
-    void ArmazentaGoldMoeda(int _banco)
+    void ArmazentaGoldMoeda(int banco)
     {
-        int banco = _banco;
         PlayerPrefs.SetInt("TotalArgola", banco);
     }
 

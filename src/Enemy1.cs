@@ -44,8 +44,7 @@ public class Enemy1 : MonoBehaviour {
         Relogio = Relogio + Time.deltaTime;
 
         if (Relogio >= controleTempo) {
-            float rTime = Random.Range(tempoDisparoMin, tempoDisparoMax);
-            controleTempo = rTime;
+            controleTempo = Random.Range(tempoDisparoMin, tempoDisparoMax);
             Instantiate(prefabBullet, posicaoDisparo.position, posicaoDisparo.rotation);
             Relogio = 0;
         }
