@@ -26,7 +26,7 @@ public class Boss1 : MonoBehaviour
     public GameObject prefabEfeitoDisparo;
     public Slider BossLifeSlide;
     public float lifeBoss;
-    private BoxCollider2D playerBody;
+    private BoxCollider2D bossBody;
     public GameObject spikeBoss;
     private float relogioEfeito;
     public bool facingRight;
@@ -59,7 +59,7 @@ public class Boss1 : MonoBehaviour
         BossLifeSlide.value = lifeBoss;
         controleMoveBoss = false;
         Rb = GetComponent<Rigidbody2D>();
-        playerBody = GetComponent<BoxCollider2D>();
+        bossBody = GetComponent<BoxCollider2D>();
     }
 
     // Update is called once per frame
@@ -76,7 +76,7 @@ public class Boss1 : MonoBehaviour
         if(relogio >= timeDefinido && controleShootEvento && shootUp == false)
         {
             efeitoPiscaPiscaCentral.SetActive(false);
-            playerBody.enabled = true;
+            bossBody.enabled = true;
             canhao.SetActive(true);
             Shoot();
             
@@ -88,7 +88,7 @@ public class Boss1 : MonoBehaviour
         if(relogio >= 1f && controleShootEvento && shootUp == true)
         {
             efeitoPiscaPiscaCentral.SetActive(false);
-            playerBody.enabled = true;
+            bossBody.enabled = true;
             canhaoUp.SetActive(true);
             Shoot2();
             
@@ -110,7 +110,7 @@ public class Boss1 : MonoBehaviour
         if (BossLifeSlide.value <= 30f && BossLifeSlide.value >= 15f && timeFuncBoss > 10f && controleMoveBoss == false)
         {
             relogioEfeito += Time.deltaTime;
-            playerBody.enabled = false;
+            bossBody.enabled = false;
             controleShootEvento = false;
             canhao.SetActive(false);
             spikeBoss.SetActive(true);
@@ -126,7 +126,7 @@ public class Boss1 : MonoBehaviour
 
         }else if(BossLifeSlide.value <= 15f && timeFuncBoss > 10f && controleMoveBoss == false)
         {
-            playerBody.enabled = false;
+            bossBody.enabled = false;
             shootUp = true;
             canhao.SetActive(false);
             spikeBoss.SetActive(true);

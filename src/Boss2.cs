@@ -11,7 +11,7 @@ public class Boss2 : MonoBehaviour
 {
     public Slider BossLifeSlide;
     public float lifeBoss;
-    private BoxCollider2D playerBody;
+    private BoxCollider2D bossBody;
     public float moveSpeed;
     public bool scaleEnemy;
     public Transform frontCheck;

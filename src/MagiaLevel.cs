@@ -18,7 +18,7 @@ public class MagiaLevel : MonoBehaviour
     public float speedBullet;
     float relogio;
    
-    float relogioSlideRecover;
+    float slideRecover;
     /// <summary>
     /// Static so the bar value is shared by every instance and reachable from other scripts.
     /// </summary>
@@ -161,8 +161,8 @@ public class MagiaLevel : MonoBehaviour
 
     void RecoverEnergy()
     {
-        relogioSlideRecover = 0.1f;
-        controlePlayerRoxoSlidePower += relogioSlideRecover;
+        slideRecover = 0.1f;
+        controlePlayerRoxoSlidePower += slideRecover;
     }
 
    

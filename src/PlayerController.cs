@@ -132,16 +132,16 @@ public class PlayerController : MonoBehaviour
 
     /// <summary>
     /// One flight push: lifts by forceFly, sets horizontal speed, halves gravity, adds drag and
-    /// spends chargeFly energy.
+    /// spends custoEnergia from the fly bar.
     /// </summary>
-    public  void FLyPc(float chargeFly,float speed) // Voado no pc 
+    public  void FLyPc(float custoEnergia,float speed) // Voado no pc 
     {
         
         rb2.velocity = new Vector2(rb2.velocity.x, forceFly);
         velocidade = speed;
         rb2.gravityScale = 0.5f; // pocao de gravidade.
         rb2.drag = 5f;  // força de arraste
-        playerSlideFlyControlller -= chargeFly; // passo o  valor  que foi recebido e retira da nossa variavel de controle barraslide.
+        playerSlideFlyControlller -= custoEnergia; // passo o  valor  que foi recebido e retira da nossa variavel de controle barraslide.
     }
 
     public  void PlayerVassouraSkill(int level)

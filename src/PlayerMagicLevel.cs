@@ -7,7 +7,7 @@ public class PlayerMagicLevel : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        MO(PlayerPrefs.GetInt("MagicOpen"));
+        MagicLevelOpen(PlayerPrefs.GetInt("MagicOpen"));
     }
 
     // Update is called once per frame
@@ -19,7 +19,7 @@ public class PlayerMagicLevel : MonoBehaviour
     /// <summary>
     /// Shows only the magic level chosen by "MagicOpen"; other values leave every object unchanged.
     /// </summary>
-    void MO(int magicOpen)
+    void MagicLevelOpen(int magicOpen)
     {
         switch(magicOpen)
         {
