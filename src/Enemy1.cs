@@ -51,8 +51,8 @@ public class Enemy1 : MonoBehaviour {
         
         // The dead flag stops a second death in the same frame before Destroy takes effect.
         if (HP <= 0 && !dead) {
-            // The roll runs from 0 to 100 inclusive, so porcentagemDrop 100 always drops and a
-            // negative value never does. A successful roll drops every prefab in the list.
+            // The roll runs from 0 to 99, so porcentagemDrop 100 always drops and 0 or less never
+            // does. A successful roll drops every prefab in the list.
             if (Random.Range(0, 100) < porcentagemDrop) {
                 foreach (GameObject prefab in prefabsItensDroped) {
                     Instantiate(prefab, posItensDroped.position, posItensDroped.rotation);

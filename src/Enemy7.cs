@@ -11,10 +11,7 @@ public class Enemy7 : MonoBehaviour
     public float valorXp;
     public float porcentagemDrop;
     public GameObject[] prefabsItensDroped;
-    /// <summary>
-    /// The header string is shown as-is in the inspector.
-    /// </summary>
-    [Header("MEC\x00c2NICA")]
+    [Header("MECÂNICA")]
     public float moveSpeed;//velocidade do inimigo
     private Transform frontCheck;
     private bool scaleCheck;

@@ -84,7 +84,7 @@ public class PlayerRoxoLv1 : MonoBehaviour
     }
 
 	/// <summary>
-	/// Not called from the shown code and has no effect.
+	/// Nothing calls it, and it has no effect.
 	/// </summary>
 	private void RecoverEnergia()
 	{
